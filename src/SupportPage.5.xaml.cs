@@ -1,0 +1,50 @@
+using Telerik.XamarinForms.Primitives;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ArtGalleryCRM.Forms.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SupportPage : BasePage
+    {
+        // Incoming message: avatar in the first column, message bubble in the second.
+        private DataTemplate CreateIncomingMessageTemplate()
+        {
+            // The factory runs per message, so each row gets its own grid, avatar and label.
+            return new DataTemplate(() =>
+            {
+                var grid = new Grid { Style = FindStyle("LeftAlignedGridStyle") };
+
+                var avatar = new Image { Style = FindStyle("IncomingAvatarImageStyle") };
+                Grid.SetColumn(avatar, 0);
+                grid.Children.Add(avatar);
+
+                var border = new RadBorder { Style = FindStyle("LastMessageContainerStyle") };
+                Grid.SetColumn(border, 1);
+
+                var label = new Label();
+                // Binds to the Text of the message set as the row's binding context.
+                label.SetBinding(Label.TextProperty, "Text");
+                label.Style = FindStyle("IncomingMessageLabelStyle");
+
+                border.Content = label;
+                grid.Children.Add(border);
+
+                return grid;
+            });
+        }
+
+        private Style FindStyle(string key)
+        {
+            // Page resources take precedence over application ones; a missing key, or one holding
+            // a non-Style value, gives null.
+            if (Resources != null && Resources.TryGetValue(key, out var value))
+                return value as Style;
+
+            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
+                return value as Style;
+
+            return null;
+        }
+    }
+}
