@@ -5,7 +5,7 @@ namespace ArtGalleryCRM.Forms.Views
 {
     public partial class SupportPage : BasePage
     {
-        private DataTemplate CreateIncomingMessageTemplate()
+        private DataTemplate CreateIncomingSingleMessageTemplate()
         {
             // The factory runs for each incoming message, so each one gets its own avatar and
             // bubble.

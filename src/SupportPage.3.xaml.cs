@@ -1,13 +1,11 @@
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace ArtGalleryCRM.Forms.Views
 {
-    [XamlFilePath("Views\\SupportPage.xaml")]
     public partial class SupportPage : BasePage
     {
-		private object LoadDataTemplate()
+		private object CreateIncomingFirstMessageTemplate()
 		{
 			var grid = new Grid
 			{
@@ -36,20 +34,6 @@ namespace ArtGalleryCRM.Forms.Views
 			grid.Children.Add(messageBorder);
 
 			return grid;
-		}
-
-		/// <summary>
-		/// Page resources win over app-wide ones. A key missing from both makes the Application
-		/// indexer throw, and a non-Style value fails the cast.
-		/// </summary>
-		private Style FindStyle(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-			{
-				return (Style)value;
-			}
-
-			return (Style)Application.Current.Resources[key];
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace ArtGalleryCRM.Forms.Views
 {
     public partial class SupportPage : BasePage
     {
-        private DataTemplate LoadDataTemplate()
+        private DataTemplate CreateIncomingMiddleMessageTemplate()
         {
             // The factory runs once per message row, so no controls are shared between rows.
             return new DataTemplate(() =>

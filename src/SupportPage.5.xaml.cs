@@ -1,14 +1,12 @@
 using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace ArtGalleryCRM.Forms.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SupportPage : BasePage
     {
         // Incoming message: avatar in the first column, message bubble in the second.
-        private DataTemplate CreateIncomingMessageTemplate()
+        private DataTemplate CreateIncomingLastMessageTemplate()
         {
             // The factory runs per message, so each row gets its own grid, avatar and label.
             return new DataTemplate(() =>
@@ -32,19 +30,6 @@ namespace ArtGalleryCRM.Forms.Views
 
                 return grid;
             });
-        }
-
-        private Style FindStyle(string key)
-        {
-            // Page resources take precedence over application ones; a missing key, or one holding
-            // a non-Style value, gives null.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value as Style;
-
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value as Style;
-
-            return null;
         }
     }
 }

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 
 using ArtGalleryCRM.Forms.ViewModels;
-using ArtGalleryCRM.Forms.Controls;
 using Telerik.XamarinForms.ConversationalUI;
 using Telerik.XamarinForms.Primitives;
 
@@ -10,7 +9,7 @@ namespace ArtGalleryCRM.Forms.Views
 	public partial class SupportPage : BasePage
 	{
         // Template for a single outgoing message
-        private DataTemplate CreateOutgoingMessageTemplate()
+        private DataTemplate CreateOutgoingSingleMessageTemplate()
 		{
 			// The factory builds new controls for each message, so no two messages share a view.
 			return new DataTemplate(() =>

@@ -47,24 +47,5 @@ namespace ArtGalleryCRM.Forms.Views
                 return containerGrid;
             });
         }
-
-        /// <summary>
-        /// Page resources take precedence over application resources. A missing key, or a value
-        /// that is not a Style, returns null and leaves the element unstyled.
-        /// </summary>
-        private Style FindStyle(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-            {
-                return value as Style;
-            }
-
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-            {
-                return value as Style;
-            }
-
-            return null;
-        }
     }
 }

@@ -27,7 +27,7 @@ namespace ArtGalleryCRM.Forms.Views
         }
 
         // Outgoing message: a bubble with the message text next to the user's avatar.
-        internal DataTemplate CreateOutgoingMessageTemplate()
+        internal DataTemplate CreateOutgoingMiddleMessageTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -1,8 +1,8 @@
-using FFImageLoading.Svg.Forms;
+using FFImageLoading.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
-using ArtGalleryCRM.Forms.Model;
+using ArtGalleryCRM.Forms.Models;
 using ArtGalleryCRM.Forms.ViewModels;
 using Telerik.XamarinForms.ConversationalUI;
 using Telerik.XamarinForms.Primitives;
@@ -17,18 +17,18 @@ namespace ArtGalleryCRM.Forms.Views
         /// Builds the template for one outgoing chat message: the text bubble sits in column 0 and
         /// the avatar in column 1, so the avatar ends up on the right.
         /// </summary>
-        private DataTemplate LoadDataTemplate() {
+        private DataTemplate CreateOutgoingLastMessageTemplate() {
             // The factory runs once for each message view created, so every message gets its own
             // Grid, border and label.
             var template = new DataTemplate(() => {
-                var container = new Grid { Style = (Style) Application.Current.Resources["RightAlignedGridStyle"] };
-                var contentView = new RadBorder { Style = (Style)Application.Current.Resources["LastMessageContainerStyle"] };
+                var container = new Grid { Style = (Style) Resources["RightAlignedGridStyle"] };
+                var contentView = new RadBorder { Style = (Style)Resources["LastMessageContainerStyle"] };
                 Grid.SetColumn(contentView, 0);
-                var textLabel = new Label { Style = (Style)Application.Current.Resources["OutgoingMessageLabelStyle"] };
+                var textLabel = new Label { Style = (Style)Resources["OutgoingMessageLabelStyle"] };
                 // Binds to the message item's Text; nothing else on the item is shown.
                 textLabel.SetBinding(Label.TextProperty, new Binding("Text"));
                 contentView.Content = textLabel;
-                var avatar = new Image() { Style = (Style) Application.Current.Resources["OutgoingAvatarImageStyle"] };
+                var avatar = new Image() { Style = (Style) Resources["OutgoingAvatarImageStyle"] };
                 Grid.SetColumn(avatar, 1);
                 container.Children.Add(contentView);
                 container.Children.Add(avatar);

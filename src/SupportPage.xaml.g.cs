@@ -11,6 +11,14 @@ namespace ArtGalleryCRM.Forms.Views {
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\SupportPage.xaml")]
     public partial class SupportPage : ArtGalleryCRM.Forms.Views.BasePage {
         
+        private SupportPage Page;
+        private SupportViewModel ViewModel;
+        private RadChat Chat;
+        private TypingIndicator typingIndicator;
+        private RadBusyIndicator BusyIndicator;
+        private Image OutgoingAvatarImage;
+        private ConversationOptions conversationOptions;
+
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             var viewModel = new SupportViewModel();
@@ -75,7 +83,7 @@ namespace ArtGalleryCRM.Forms.Views {
 
             var baseMessageContainerStyle = new Style(typeof(RadBorder));
             baseMessageContainerStyle.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.LightGray });
-            baseMessageContainerStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10) });
+            baseMessageContainerStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10) });
             resources.Add("BaseMessageContainerStyle", baseMessageContainerStyle);
 
             var singleIncomingMessageContainerStyle = new Style(typeof(RadBorder)) { BasedOn = baseMessageContainerStyle };
@@ -172,6 +180,9 @@ namespace ArtGalleryCRM.Forms.Views {
             Chat.SetBinding(RadChat.ItemsSourceProperty, new Binding("ConversationItems"));
             Chat.Effects.Add(new SafeAreaEffect());
             Chat.SetValue(RadChat.TypingIndicatorProperty, typingIndicator);
+            conversationOptions = new ConversationOptions();
+            Chat.ConversationOptions = conversationOptions;
+            OutgoingAvatarImage = new Image { StyleId = "OutgoingAvatarImage", Style = outgoingAvatarImageStyle };
 
             BusyIndicator = new RadBusyIndicator { StyleId = "BusyIndicator" };
             BusyIndicator.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsBusy"));
