@@ -64,14 +64,27 @@ namespace HeadlessPlatform
         public static void Start(Application app)
         {
             app.PropertyChanging += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) app.MainPage?.SendDisappearing(); };
-            app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) Show(app.MainPage); };
+            app.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    WatchTree(app.MainPage);
+                    Show(app.MainPage);
+                }
+            };
             app.ModalPushed += (s, e) => Show(e.Modal);
             app.ModalPopped += (s, e) => e.Modal.SendDisappearing();
             app.DescendantAdded += (s, e) => Watch(e.Element);
-            foreach (var element in new Element[] { app.MainPage }.Concat(app.MainPage.Descendants()))
-                Watch(element);
+            WatchTree(app.MainPage);
             app.SendStart();
             Show(app.MainPage);
+        }
+
+        /// <summary>Watches a new main page and what it holds; what is added later reaches the app's DescendantAdded.</summary>
+        static void WatchTree(Page page)
+        {
+            foreach (var element in new Element[] { page }.Concat(page.Descendants()))
+                Watch(element);
         }
 
         static void Watch(Element element)
