@@ -1,6 +1,7 @@
 // Stand-in for the platforms that render Xamarin.Forms (the Android, iOS and UWP renderers) and for
 // the device: it runs the app with no screen. It shows pages as a platform does (platform-enabled and
-// sent Appearing, the covered page Disappearing) and answers the app's dialogs by printing them and
+// sent Appearing, the covered page Disappearing), queues the continuations of the app's awaits for its
+// main thread, and answers the app's dialogs by printing them and
 // giving the answer that its caller queued, else the accepting one.
 using System;
 using System.Collections.Generic;
@@ -20,6 +21,8 @@ namespace HeadlessPlatform
     {
         static Platform current;
 
+        static readonly MainThreadContext MainThread = new MainThreadContext();
+
         /// <summary>Answers for the next dialogs: a bool for an alert, a string for an action sheet or a prompt.</summary>
         public static Queue<object> Answers { get; } = new Queue<object>();
 
@@ -37,6 +40,7 @@ namespace HeadlessPlatform
             Answers.Clear();
             Dialogs.Clear();
             OpenedUris.Clear();
+            SynchronizationContext.SetSynchronizationContext(MainThread);
             if (current != null)
                 return;
             current = new Platform();
@@ -58,6 +62,18 @@ namespace HeadlessPlatform
             var answer = Answers.Count > 0 ? Answers.Dequeue() : accepting;
             Log.WriteLine($"[dialog] {dialog} -> {answer}");
             return answer;
+        }
+
+        /// <summary>Runs the main thread's queued work (the continuations of the app's awaits) until the condition holds.</summary>
+        public static void RunUntil(Func<bool> condition, int timeoutMilliseconds = 5000)
+        {
+            var deadline = DateTime.UtcNow.AddMilliseconds(timeoutMilliseconds);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > deadline)
+                    throw new TimeoutException("The main thread's work did not bring the expected state.");
+                MainThread.RunNext(deadline - DateTime.UtcNow);
+            }
         }
 
         /// <summary>Starts the app and shows its main page, and every page it shows later.</summary>
@@ -195,6 +211,22 @@ namespace HeadlessPlatform
             public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
 
             public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Path.Combine(Root, path), mode, access, share));
+        }
+
+        /// <summary>The main thread's queue of posted work, as a platform's UI loop has.</summary>
+        class MainThreadContext : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback callback, object state) => work.Add(() => callback(state));
+
+            public override void Send(SendOrPostCallback callback, object state) => callback(state);
+
+            public void RunNext(TimeSpan wait)
+            {
+                if (work.TryTake(out var next, wait > TimeSpan.Zero ? wait : TimeSpan.Zero))
+                    next();
+            }
         }
 
         class HeadlessTicker : Ticker

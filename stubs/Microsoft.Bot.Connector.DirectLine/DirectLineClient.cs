@@ -1,7 +1,7 @@
 // Stand-in for the Bot Framework's Direct Line client (Microsoft.Bot.Connector.DirectLine), which NuGet
 // does not serve here, and for the bot service behind it, which can't be had: the client members the
 // app calls, talking to a plain bot in this process that greets each new conversation and answers each
-// message with a reply made from it.
+// message with a reply made from it. Each call completes later, as a call over the network does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,28 +73,31 @@ namespace Microsoft.Bot.Connector.DirectLine
 
         readonly Dictionary<string, List<Activity>> conversations = new Dictionary<string, List<Activity>>();
 
-        public Task<Conversation> StartConversationAsync()
+        public async Task<Conversation> StartConversationAsync()
         {
+            await Task.Yield();
             var id = Guid.NewGuid().ToString("N");
             conversations[id] = new List<Activity> { Reply("Hello! I am the gallery's support bot. How can I help you?") };
-            return Task.FromResult(new Conversation { ConversationId = id });
+            return new Conversation { ConversationId = id };
         }
 
-        public Task<ResourceResponse> PostActivityAsync(string conversationId, Activity activity)
+        public async Task<ResourceResponse> PostActivityAsync(string conversationId, Activity activity)
         {
+            await Task.Yield();
             var activities = conversations[conversationId];
             activities.Add(activity);
             if (activity.Type == ActivityTypes.Message)
                 activities.Add(Reply($"You asked about \"{activity.Text}\". A member of our team will follow up on it shortly."));
-            return Task.FromResult(new ResourceResponse { Id = $"{conversationId}|{activities.Count - 1}" });
+            return new ResourceResponse { Id = $"{conversationId}|{activities.Count - 1}" };
         }
 
         /// <summary>The conversation's activities after the watermark, and the watermark after them.</summary>
-        public Task<ActivitySet> GetActivitiesAsync(string conversationId, string watermark = null)
+        public async Task<ActivitySet> GetActivitiesAsync(string conversationId, string watermark = null)
         {
+            await Task.Yield();
             var activities = conversations[conversationId];
             int start = watermark == null ? 0 : int.Parse(watermark);
-            return Task.FromResult(new ActivitySet { Activities = activities.Skip(start).ToList(), Watermark = activities.Count.ToString() });
+            return new ActivitySet { Activities = activities.Skip(start).ToList(), Watermark = activities.Count.ToString() };
         }
 
         static Activity Reply(string text) => new Activity { Type = ActivityTypes.Message, From = Bot, Text = text };
