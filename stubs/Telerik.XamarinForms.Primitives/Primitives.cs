@@ -55,7 +55,7 @@ namespace Telerik.XamarinForms.Primitives
         }
     }
 
-    /// <summary>Shows the current item through ItemTemplate, with buttons to the previous and the next one.</summary>
+    /// <summary>Shows the current item through ItemTemplate, a dot for each item, and buttons to the previous and the next one.</summary>
     public class RadSlideView : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(RadSlideView), null, propertyChanged: (b, o, n) => ((RadSlideView)b).ShowFirst());
@@ -105,7 +105,8 @@ namespace Telerik.XamarinForms.Primitives
 
         void Update()
         {
-            var item = ItemsSource?.Cast<object>().ElementAtOrDefault(SelectedIndex);
+            var items = ItemsSource?.Cast<object>().ToList() ?? new List<object>();
+            var item = items.ElementAtOrDefault(SelectedIndex);
             if (item == null || ItemTemplate == null)
             {
                 Content = null;
@@ -115,6 +116,9 @@ namespace Telerik.XamarinForms.Primitives
             card.BindingContext = item;
             var layout = new Grid { ColumnDefinitions = { new ColumnDefinition { Width = GridLength.Auto }, new ColumnDefinition(), new ColumnDefinition { Width = GridLength.Auto } } };
             layout.Children.Add(card, 1, 0);
+            // The indicators: a dot for each item, the current one filled.
+            var indicators = string.Join(" ", items.Select((_, index) => index == SelectedIndex ? "●" : "○"));
+            layout.Children.Add(new Label { Text = indicators, TextColor = SelectedIndicatorColor, HorizontalTextAlignment = TextAlignment.Center }, 1, 1);
             if (ShowButtons)
             {
                 layout.Children.Add(new Button { Text = "<", TextColor = SlideButtonsColor, Command = new Command(MoveToPrevious) }, 0, 0);
