@@ -1,8 +1,8 @@
 // Stand-in for the platforms that render Xamarin.Forms (the Android, iOS and UWP renderers) and for
 // the device: it runs the app with no screen. It shows pages as a platform does (platform-enabled and
 // sent Appearing, the covered page Disappearing), queues the continuations of the app's awaits for its
-// main thread, and answers the app's dialogs by printing them and
-// giving the answer that its caller queued, else the accepting one.
+// main thread, and answers the app's dialogs by printing them and giving the answer that its caller
+// queued, else the accepting one.
 using System;
 using System.Collections.Generic;
 using System.IO;
