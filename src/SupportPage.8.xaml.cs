@@ -18,7 +18,7 @@ namespace ArtGalleryCRM.Forms.Views
             // Named elements from the XAML are only assigned by this call, so OutgoingAvatarImage
             // and conversationOptions must not be used before it.
             InitializeComponent();
-            BindingContext = new SupportViewModel();
+            BindingContext = ViewModel;
 
             // new Uri throws if AvatarImage is null or not an absolute URI, and that failure
             // aborts page construction.

@@ -29,6 +29,7 @@ namespace ArtGalleryCRM.Forms.Tests
         public void ASentMessageShowsAsTheUsersAndTheBotsAnswerFollows()
         {
             var (page, chat) = OpenChat();
+            Assert.Same(page.FindByName<object>("ViewModel"), page.BindingContext);
             var items = chat.ItemsSource.Cast<TextMessage>().ToList();
             Assert.Equal("Support Bot", Assert.Single(items).Author.Name);
 
