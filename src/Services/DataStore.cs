@@ -32,9 +32,6 @@ namespace ArtGalleryCRM.Forms.Services
         public static string DataFolder =>
             Environment.GetEnvironmentVariable("ARTGALLERYCRM_DATA") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ArtGalleryCRM");
 
-        /// <summary>Raised with each item saved, so that the lists that show it reload.</summary>
-        public event Action<ModelBase> Saved;
-
         public List<T> GetAll<T>() where T : ModelBase, new() => database.Table<T>().ToList();
 
         public T Get<T>(int id) where T : ModelBase, new() => database.Find<T>(id);
@@ -48,7 +45,6 @@ namespace ArtGalleryCRM.Forms.Services
                 database.Insert(item);
             else
                 database.Update(item);
-            Saved?.Invoke(item);
         }
 
         void LoadSampleData()

@@ -7,8 +7,9 @@ using Xamarin.Forms;
 
 namespace ArtGalleryCRM.Forms.ViewModels
 {
-    /// <summary>A list of one kind of the store's items: "sync" reloads it, "add" opens the page for a new item,
-    /// a tapped item opens its page, and SearchText shows only the items that match it.</summary>
+    /// <summary>A list of one kind of the store's items, loaded each time its page appears: "sync" reloads it,
+    /// "add" opens the page for a new item, a tapped item opens its page, and SearchText shows only the items
+    /// that match it.</summary>
     public abstract class ItemsViewModelBase<T> : PageViewModelBase where T : ModelBase, new()
     {
         List<T> allItems = new List<T>();
@@ -18,8 +19,6 @@ namespace ArtGalleryCRM.Forms.ViewModels
             Title = title;
             ToolbarCommand = new Command<string>(OnToolbarCommand);
             ItemTapCommand = new Command<T>(item => Navigation.PushAsync(CreateDetailPage(item)));
-            App.DataStore.Saved += item => { if (item is T) LoadItems(); };
-            LoadItems();
         }
 
         protected ObservableCollection<T> Items { get; } = new ObservableCollection<T>();
@@ -37,6 +36,8 @@ namespace ArtGalleryCRM.Forms.ViewModels
                 ShowMatchingItems();
             }
         }
+
+        public override void OnAppearing() => LoadItems();
 
         protected abstract Page CreateDetailPage(T item);
 

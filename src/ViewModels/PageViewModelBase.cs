@@ -16,6 +16,11 @@ namespace ArtGalleryCRM.Forms.ViewModels
         /// <summary>The navigation of the page shown: the chosen menu page's, else the main page's.</summary>
         protected static INavigation Navigation => (Application.Current.MainPage as FlyoutPage)?.Detail.Navigation ?? Application.Current.MainPage.Navigation;
 
+        /// <summary>Called each time the view model's page appears, so that it shows what the store holds now.</summary>
+        public virtual void OnAppearing()
+        {
+        }
+
         protected static Task ShowMessageAsync(string title, string message) => Application.Current.MainPage.DisplayAlert(title, message, "OK");
     }
 }

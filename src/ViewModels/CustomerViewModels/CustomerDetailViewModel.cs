@@ -17,8 +17,6 @@ namespace ArtGalleryCRM.Forms.ViewModels.CustomerViewModels
             ToolbarCommand = new Command<string>(OnToolbarCommand);
             ItemTapCommand = new Command<Order>(order => Navigation.PushAsync(new OrderDetailPage(new OrderDetailViewModel(order))));
             RefreshRequestedCommand = new Command(LoadOrders);
-            App.DataStore.Saved += item => { if (item is Order) LoadOrders(); };
-            LoadOrders();
         }
 
         public Customer SelectedCustomer { get; }
@@ -30,6 +28,8 @@ namespace ArtGalleryCRM.Forms.ViewModels.CustomerViewModels
         public ICommand ItemTapCommand { get; }
 
         public ICommand RefreshRequestedCommand { get; }
+
+        public override void OnAppearing() => LoadOrders();
 
         void OnToolbarCommand(string command)
         {

@@ -16,8 +16,6 @@ namespace ArtGalleryCRM.Forms.ViewModels.OrderViewModels
         public OrderDetailViewModel(Order order) : this()
         {
             SelectedOrder = order;
-            App.DataStore.Saved += item => { if (item == SelectedOrder) LoadRelatedItems(); };
-            LoadRelatedItems();
         }
 
         public Order SelectedOrder { get; }
@@ -29,6 +27,13 @@ namespace ArtGalleryCRM.Forms.ViewModels.OrderViewModels
         public Employee RelatedEmployee { get => Get<Employee>(); private set => Set(value); }
 
         public ICommand ToolbarCommand { get; }
+
+        /// <summary>Shows the order's product, customer and employee as stored; the view model the page's XAML makes has no order.</summary>
+        public override void OnAppearing()
+        {
+            if (SelectedOrder != null)
+                LoadRelatedItems();
+        }
 
         void LoadRelatedItems()
         {
