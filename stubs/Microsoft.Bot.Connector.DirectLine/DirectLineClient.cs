@@ -53,7 +53,7 @@ namespace Microsoft.Bot.Connector.DirectLine
         public string Id { get; set; }
     }
 
-    public class DirectLineClient : IDisposable
+    public class DirectLineClient
     {
         public DirectLineClient(string secretOrToken)
         {
@@ -61,10 +61,6 @@ namespace Microsoft.Bot.Connector.DirectLine
         }
 
         public Conversations Conversations { get; }
-
-        public void Dispose()
-        {
-        }
     }
 
     public class Conversations

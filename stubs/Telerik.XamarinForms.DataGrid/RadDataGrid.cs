@@ -43,13 +43,10 @@ namespace Telerik.XamarinForms.DataGrid
 
     public class DataGridSelectionChangedEventArgs : EventArgs
     {
-        public DataGridSelectionChangedEventArgs(IEnumerable<object> removedItems, IEnumerable<object> addedItems)
+        public DataGridSelectionChangedEventArgs(IEnumerable<object> addedItems)
         {
-            RemovedItems = removedItems;
             AddedItems = addedItems;
         }
-
-        public IEnumerable<object> RemovedItems { get; }
 
         public IEnumerable<object> AddedItems { get; }
     }
@@ -60,7 +57,6 @@ namespace Telerik.XamarinForms.DataGrid
         public static readonly BindableProperty IsBusyProperty = BindableProperty.Create(nameof(IsBusy), typeof(bool), typeof(RadDataGrid), false);
 
         readonly StackLayout rowsLayout = new StackLayout();
-        object selectedItem;
 
         public RadDataGrid()
         {
@@ -119,17 +115,10 @@ namespace Telerik.XamarinForms.DataGrid
             if (item != null)
             {
                 var tap = new TapGestureRecognizer();
-                tap.Tapped += (s, e) => Select(item);
+                tap.Tapped += (s, e) => SelectionChanged?.Invoke(this, new DataGridSelectionChangedEventArgs(new[] { item }));
                 row.GestureRecognizers.Add(tap);
             }
             return row;
-        }
-
-        void Select(object item)
-        {
-            var removed = selectedItem == null ? new object[0] : new[] { selectedItem };
-            selectedItem = item;
-            SelectionChanged?.Invoke(this, new DataGridSelectionChangedEventArgs(removed, new[] { item }));
         }
     }
 }

@@ -88,8 +88,6 @@ namespace Telerik.XamarinForms.Input
             InvalidProperties = invalidProperties;
         }
 
-        public bool IsValid => InvalidProperties.Count == 0;
-
         /// <summary>The names of the properties whose editors hold no valid value.</summary>
         public IList<string> InvalidProperties { get; }
     }
