@@ -12,8 +12,8 @@ namespace ArtGalleryCRM.Forms.Views
             {
                 // Indexing Resources throws if a style key is missing.
                 var grid = new Grid { Style = (Style)Resources["LeftAlignedGridStyle"], Padding = new Thickness(0, 5) };
-                var largeAvatar = new Image { Style = (Style)Resources["IncomingAvatarImageStyle"] };
-                Grid.SetColumn(largeAvatar, 0);
+                var avatar = new Image { Style = (Style)Resources["IncomingAvatarImageStyle"] };
+                Grid.SetColumn(avatar, 0);
                 var border = new RadBorder
                 {
                     Style = (Style)Resources["MiddleMessageContainerStyle"]
@@ -24,7 +24,7 @@ namespace ArtGalleryCRM.Forms.Views
                 label.SetBinding(Label.TextProperty, new Binding("Text"));
 
                 border.Content = label;
-                grid.Children.Add(largeAvatar);
+                grid.Children.Add(avatar);
                 grid.Children.Add(border);
 
                 return grid;

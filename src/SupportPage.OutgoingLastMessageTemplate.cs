@@ -20,21 +20,20 @@ namespace ArtGalleryCRM.Forms.Views
         private DataTemplate CreateOutgoingLastMessageTemplate() {
             // The factory runs once for each message view created, so every message gets its own
             // Grid, border and label.
-            var template = new DataTemplate(() => {
+            return new DataTemplate(() => {
                 var container = new Grid { Style = (Style) Resources["RightAlignedGridStyle"] };
-                var contentView = new RadBorder { Style = (Style)Resources["LastMessageContainerStyle"] };
-                Grid.SetColumn(contentView, 0);
+                var messageBorder = new RadBorder { Style = (Style)Resources["LastMessageContainerStyle"] };
+                Grid.SetColumn(messageBorder, 0);
                 var textLabel = new Label { Style = (Style)Resources["OutgoingMessageLabelStyle"] };
                 // Binds to the message item's Text; nothing else on the item is shown.
                 textLabel.SetBinding(Label.TextProperty, new Binding("Text"));
-                contentView.Content = textLabel;
+                messageBorder.Content = textLabel;
                 var avatar = new Image() { Style = (Style) Resources["OutgoingAvatarImageStyle"] };
                 Grid.SetColumn(avatar, 1);
-                container.Children.Add(contentView);
+                container.Children.Add(messageBorder);
                 container.Children.Add(avatar);
                 return container;
             });
-            return template;
         }
     }
 }

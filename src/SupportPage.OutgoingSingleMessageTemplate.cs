@@ -25,23 +25,23 @@ namespace ArtGalleryCRM.Forms.Views
 				};
 				messageLabel.SetBinding(Label.TextProperty, "Text");
 
-				var backingFrame = new RadBorder
+				var messageBorder = new RadBorder
 				{
                     Style = this.Resources["SingleOutgoingMessageContainerStyle"] as Style,
 					Content = messageLabel
 				};
 				// Column 0 holds the bubble and column 1 the avatar, so the avatar sits to the
 				// right of the text; no column definitions are set in this code.
-				Grid.SetColumn(backingFrame, 0);
+				Grid.SetColumn(messageBorder, 0);
 
-				var agentAvatar = new Image
+				var avatarImage = new Image
 				{
                     Style = this.Resources["OutgoingAvatarImageStyle"] as Style
 				};
-				Grid.SetColumn(agentAvatar, 1);
+				Grid.SetColumn(avatarImage, 1);
 
-				grid.Children.Add(backingFrame);
-				grid.Children.Add(agentAvatar);
+				grid.Children.Add(messageBorder);
+				grid.Children.Add(avatarImage);
 
 				return grid;
 			});

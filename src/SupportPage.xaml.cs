@@ -81,8 +81,7 @@ namespace ArtGalleryCRM.Forms.Views
                 switch (side)
                 {
                     case AuthorSide.Outgoing:
-                        ImageSource source = ImageSource.FromUri(new Uri(App.BrandManager.ApplicationUser.AvatarImage));
-                        return source;
+                        return ImageSource.FromUri(new Uri(App.BrandManager.ApplicationUser.AvatarImage));
                     case AuthorSide.Incoming:
                         return new UriImageSource()
                         {
