@@ -48,11 +48,6 @@ namespace Microsoft.Bot.Connector.DirectLine
         public string Watermark { get; set; }
     }
 
-    public class ResourceResponse
-    {
-        public string Id { get; set; }
-    }
-
     public class DirectLineClient
     {
         public DirectLineClient(string secretOrToken)
@@ -77,14 +72,13 @@ namespace Microsoft.Bot.Connector.DirectLine
             return new Conversation { ConversationId = id };
         }
 
-        public async Task<ResourceResponse> PostActivityAsync(string conversationId, Activity activity)
+        public async Task PostActivityAsync(string conversationId, Activity activity)
         {
             await Task.Yield();
             var activities = conversations[conversationId];
             activities.Add(activity);
             if (activity.Type == ActivityTypes.Message)
                 activities.Add(Reply($"You asked about \"{activity.Text}\". A member of our team will follow up on it shortly."));
-            return new ResourceResponse { Id = $"{conversationId}|{activities.Count - 1}" };
         }
 
         /// <summary>The conversation's activities after the watermark, and the watermark after them.</summary>
